@@ -28,6 +28,7 @@ public class MenuRikshawSpawner : MonoBehaviour {
 			Rikshwas[1].gameObject.SetActive(true);
 			Rikshwas[2].gameObject.SetActive(false);
 			Rikshwas[3].gameObject.SetActive(false);
+			Rikshwas[4].gameObject.SetActive(false);
 		}else if (RikshawManager.Rikshaw == 3) {
 			Rikshwas[0].gameObject.SetActive(false);
 			Rikshwas[1].gameObject.SetActive(false);
