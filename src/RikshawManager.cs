@@ -67,9 +67,9 @@ public class RikshawManager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// Holding Escape returns to the "Menu" scene.
+		// Holding Escape returns to the "MainMenu" scene.
 		if (Input.GetKey(KeyCode.Escape)) {
-			Application.LoadLevel ("Menu");
+			Application.LoadLevel ("MainMenu");
 		}
 
 		// rikshawaNo picks which model and info panel are visible; both arrays need five entries.
