@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.Advertisements;
+using System.Collections;
 
 /// <summary>
 /// Drives the level-select screen: each frame it shows or hides level buttons from saved unlock
@@ -200,6 +201,12 @@ public class LockingManagement : MonoBehaviour {
 		LoadingSplash.gameObject.SetActive(true);
 		Application.LoadLevel("GamePlay");
 	}
+
+	IEnumerator ShowAds () {
+		Advertisement.Show ();
+		yield return null;
+	}
+
 	public void LoadLevelTwelve(){
 		LevelNumber = 12;
 		LoadingSplash.gameObject.SetActive(true);
