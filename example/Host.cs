@@ -22,7 +22,7 @@ public static class Host {
 	static readonly Dictionary<string, int> lengths = new Dictionary<string, int> {
 		{ "LevelsNo", 14 }, { "LevelLocked", 13 }, { "Rikshwas", 5 }, { "RikshawObject", 5 }, { "panels", 5 }
 	};
-	static Dictionary<string, string> shown = new Dictionary<string, string> ();
+	static Dictionary<string, string> printed = new Dictionary<string, string> ();
 
 	public static void Main () {
 		Load ("MainMenu");
@@ -47,7 +47,7 @@ public static class Host {
 		SceneManager.objects.Clear ();
 		Application.loadedLevelName = scene;
 		Console.WriteLine ("level loaded: " + scene);
-		shown.Clear ();
+		printed.Clear ();
 		new GameObject ("AudioListener").AddComponent<AudioListener> ();
 		foreach (Type script in scenes[scene]) {
 			Place (script);
@@ -144,17 +144,21 @@ public static class Host {
 		Dictionary<string, string> state = new Dictionary<string, string> ();
 		foreach (GameObject o in SceneManager.objects) {
 			state[o.name] = o.activeSelf ? "shown" : "hidden";
-			if (o.GetComponent<Text> () != null) {
-				state[o.name + " text"] = o.GetComponent<Text> ().text;
+			Text text = o.GetComponent<Text> ();
+			AudioSource music = o.GetComponent<AudioSource> ();
+			AudioListener listener = o.GetComponent<AudioListener> ();
+			Animator anim = o.GetComponent<Animator> ();
+			if (text != null) {
+				state[o.name + " text"] = text.text;
 			}
-			if (o.GetComponent<AudioSource> () != null) {
-				state[o.name + " music"] = o.GetComponent<AudioSource> ().state + (o.GetComponent<AudioSource> ().mute ? ", muted" : "");
+			if (music != null) {
+				state[o.name + " music"] = music.state + (music.mute ? ", muted" : "");
 			}
-			if (o.GetComponent<AudioListener> () != null) {
-				state[o.name + " listener"] = o.GetComponent<AudioListener> ().enabled ? "on" : "off";
+			if (listener != null) {
+				state[o.name + " listener"] = listener.enabled ? "on" : "off";
 			}
-			if (o.GetComponent<Animator> () != null) {
-				state[o.name + " \"right\""] = o.GetComponent<Animator> ().GetBool ("right") ? "on" : "off";
+			if (anim != null) {
+				state[o.name + " \"right\""] = anim.GetBool ("right") ? "on" : "off";
 			}
 			string stands = "at " + o.transform.position + ", turned " + o.transform.eulerAngles;
 			if (stands != "at (0.0, 0.0, 0.0), turned (0.0, 0.0, 0.0)") {
@@ -166,7 +170,7 @@ public static class Host {
 
 	static void Print () {
 		Dictionary<string, string> now = State ();
-		List<KeyValuePair<string, string>> changed = now.Where (e => !shown.ContainsKey (e.Key) || shown[e.Key] != e.Value).ToList ();
+		List<KeyValuePair<string, string>> changed = now.Where (e => !printed.ContainsKey (e.Key) || printed[e.Key] != e.Value).ToList ();
 		foreach (string value in new [] { "shown", "hidden" }) {
 			string names = string.Join (", ", changed.Where (e => e.Value == value).Select (e => e.Key));
 			if (names != "") {
@@ -176,6 +180,6 @@ public static class Host {
 		foreach (KeyValuePair<string, string> e in changed.Where (e => e.Value != "shown" && e.Value != "hidden")) {
 			Console.WriteLine ("  " + e.Key + ": " + e.Value);
 		}
-		shown = now;
+		printed = now;
 	}
 }
