@@ -153,7 +153,7 @@ public class RikshawManager : MonoBehaviour {
 		scoreText.text = string.Empty + TotalScore;
 
 		//Switching Buttons
-		if (PlayerPrefs.GetString ("Rikshaw2Locked").ToString () == "True") {
+		if (PlayerPrefs.GetString ("Rikshaw2Locked") == "True") {
 
 			LockText.gameObject.SetActive(false);
 			BuyButton.gameObject.SetActive(false);
