@@ -8,7 +8,6 @@ public class RikshawManager : MonoBehaviour {
 
 	//Score
 	private ScoreManager scoreManager;
-	private int score;
 	public int TotalScore;
 	public Text scoreText;
 
@@ -249,8 +248,7 @@ public class RikshawManager : MonoBehaviour {
 			if (ScoreManager.score >= 500) 
 			{
 				Successfull.gameObject.SetActive(true);
-				score = 500;
-				scoreManager.MinusScore (score);
+				scoreManager.MinusScore (500);
 				PlayerPrefs.SetString("Rikshaw2Locked", "True");
 			}
 			else if (ScoreManager.score < 500) {
@@ -266,8 +264,7 @@ public class RikshawManager : MonoBehaviour {
 			if (ScoreManager.score >= 1000) 
 			{
 				SuccessfullG3.gameObject.SetActive(true);
-				score = 1000;
-				scoreManager.MinusScore (score);
+				scoreManager.MinusScore (1000);
 				PlayerPrefs.SetString("Rikshaw3Locked", "True");
 			}
 			else if (ScoreManager.score < 1000) {
@@ -286,8 +283,7 @@ public class RikshawManager : MonoBehaviour {
 			if (ScoreManager.score >= 1500) 
 			{
 				SuccessfullG4.gameObject.SetActive(true);
-				score = 1500;
-				scoreManager.MinusScore (score);
+				scoreManager.MinusScore (1500);
 				PlayerPrefs.SetString("Rikshaw4Locked", "True");
 			}
 			else if (ScoreManager.score < 1500) {
@@ -306,8 +302,7 @@ public class RikshawManager : MonoBehaviour {
 			if (ScoreManager.score >= 2500) 
 			{
 				SuccessfullG5.gameObject.SetActive(true);
-				score = 2500;
-				scoreManager.MinusScore (score);
+				scoreManager.MinusScore (2500);
 				PlayerPrefs.SetString("Rikshaw5Locked", "True");
 			}
 			else if (ScoreManager.score < 2500) {
